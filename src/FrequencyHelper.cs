@@ -17,13 +17,13 @@ namespace VALLALIA
         }
 
         /// <summary>
-        /// Only the integer part is range-checked, with minFreq inclusive and maxFreq exclusive; a
-        /// leading dot or more than one dot is a format error.
+        /// Only the integer part is range-checked, with minFreq inclusive and maxFreq exclusive; an
+        /// empty string, a leading dot, more than one dot or any other non-digit is a format error.
         /// </summary>
         public static FrequencyHelper.ENUM_FREQ_STATUS CheckFreqFormat(string freq, int maxFreq, int minFreq)
         {
             int count = 0;
-            if (freq[0] == '.')
+            if (freq.Length == 0 || freq[0] == '.')
                 return ENUM_FREQ_STATUS.FREQ_FORMAT_ERROR;
             for (int i = 0; i < freq.Length; i++)
             {
@@ -33,6 +33,8 @@ namespace VALLALIA
                     if (count > 1)
                         return ENUM_FREQ_STATUS.FREQ_FORMAT_ERROR;
                 }
+                else if (freq[i] < '0' || freq[i] > '9')
+                    return ENUM_FREQ_STATUS.FREQ_FORMAT_ERROR;
             }
             // Drop everything from the dot on, so "438.5" is compared as 438.
             int pos = freq.IndexOf('.');
@@ -56,6 +58,11 @@ namespace VALLALIA
                 freq = freq.Remove(pos, 1);//先把小数点去掉
             else
                 cnt = 0;
+            if (cnt > 5)
+            {
+                freq = freq.Remove(freq.Length - cnt + 5);//多出的小数位舍去
+                cnt = 5;
+            }
             int tmp = int.Parse(freq);
             // Pad to five fraction digits: "438.5" has cnt 1, so it becomes 43850000.
             for (int i = 0; i < 5 - cnt; i++)
