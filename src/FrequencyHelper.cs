@@ -20,7 +20,7 @@ namespace VALLALIA
         /// Only the integer part is range-checked, with minFreq inclusive and maxFreq exclusive; an
         /// empty string, a leading dot, more than one dot or any other non-digit is a format error.
         /// </summary>
-        public static FrequencyHelper.ENUM_FREQ_STATUS CheckFreqFormat(string freq, int maxFreq, int minFreq)
+        public static ENUM_FREQ_STATUS CheckFreqFormat(string freq, int maxFreq, int minFreq)
         {
             int count = 0;
             if (freq.Length == 0 || freq[0] == '.')
